@@ -53,6 +53,7 @@ namespace GameFramework.Input.Components
             AdRequest request = new AdRequest.Builder()
                 .Build();
 
+            interstitial.OnAdFailedToLoad += HandleOnAdFailedToLoad;
             interstitial.LoadAd(request);
         }
 

@@ -50,6 +50,7 @@ namespace GameFramework.UI.Buttons.Components
         {
             interstitial = new InterstitialAd(regularAD);
             AdRequest request = new AdRequest.Builder().Build();
+            interstitial.OnAdFailedToLoad += HandleOnAdFailedToLoad;
             interstitial.LoadAd(request);
         }
         /// <summary>
