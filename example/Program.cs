@@ -9,7 +9,6 @@ using UnityEngine.UI;
 var scene = Program.Scene();
 Engine.Load(scene);
 var seen = scene;
-bool attacking = false;
 for (int frame = 1; frame <= 1200; frame++)
 {
     if (frame % 90 == 0)
@@ -20,8 +19,6 @@ for (int frame = 1; frame <= 1200; frame++)
     foreach (var o in seen.Except(Engine.Objects))
         Log(o.name + " goes from " + o.transform.position);
     seen = Engine.Objects.ToArray();
-    if (scene[1].GetComponent<Animator>().GetBool("Attacking") != attacking)
-        Log("Attacking " + (attacking = !attacking));
 }
 if (args.Contains("Escape"))
     Engine.Pressed.Add(KeyCode.Escape);

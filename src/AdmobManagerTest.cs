@@ -27,6 +27,11 @@ public class AdmobManagerTest : MonoBehaviour
         MobileAds.Initialize(appID);
     }
 
+    void OnDestroy()
+    {
+        bannerView?.Destroy();
+    }
+
     void RequestBanner()
     {
         // SmartBanner stretches across the screen width, anchored at the bottom edge.

@@ -29,6 +29,8 @@ namespace GoogleMobileAds.Api
     public class BannerView(string adUnitId, AdSize adSize, AdPosition position)
     {
         public void LoadAd(AdRequest request) => Console.WriteLine($"Banner ad {adUnitId} ({adSize}, {position})");
+
+        public void Destroy() => Console.WriteLine("Banner ad destroyed");
     }
 
     public class InterstitialAd(string adUnitId)
@@ -46,5 +48,7 @@ namespace GoogleMobileAds.Api
             if (adUnitId != "")
                 Console.WriteLine("Interstitial ad " + adUnitId);
         }
+
+        public void Destroy() => Console.WriteLine("Interstitial ad destroyed");
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not served here): what src/ calls, and Engine, which runs a scene
-// frame by frame as Unity's player would. It draws and plays nothing.
+// frame by frame. It draws and plays nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,6 +56,7 @@ public static class Engine
 
     internal static void Unload()
     {
+        Objects.ForEach(o => Send(o, "OnDestroy"));
         Objects.Clear();
         due.Clear();
     }
@@ -189,7 +190,6 @@ public static class Time
 
 public static class Random
 {
-    // Leaves out max, as Unity's does.
     public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 }
 

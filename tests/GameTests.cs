@@ -1,4 +1,4 @@
-// The jobs through the example's scene, as the program joins it; the engine stand-in is static.
+// The jobs through the example's scene; the engine stand-in is static.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -65,8 +65,7 @@ public class GameTests
     {
         var target = new GameObject("Target") { tag = tag };
         target.AddComponent<Collider2D>();
-        Engine.Load(scene);
-        Engine.Load(target);
+        Engine.Load([.. scene, target]);
         Run(1);
         Engine.Pressed.Add("Left");
         Run(1);
@@ -88,7 +87,7 @@ public class GameTests
     {
         var loader = Find<MonoBehaviour>(name);
         loader.GetType().GetField("regularAD", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loader, adUnit);
-        Engine.Load(scene);
+        Engine.Load(loader.gameObject);
         Run(1);
         Assert.DoesNotContain("Scene", console.ToString());
         if (name == "Back")
@@ -96,7 +95,7 @@ public class GameTests
         else
             Find<Button>(name).onClick();
         Run(1);
-        Assert.EndsWith((adUnit == "" ? "" : "Interstitial ad " + adUnit + "\n") + "Scene loaded: Menu\n", console.ToString());
+        Assert.EndsWith((adUnit == "" ? "" : "Interstitial ad " + adUnit + "\n") + "Interstitial ad destroyed\nScene loaded: Menu\n", console.ToString());
         Assert.Equal(adUnit == "", console.ToString().Contains("Interstitial failed to load: the ad unit ID is empty"));
     }
 
@@ -105,6 +104,7 @@ public class GameTests
     {
         Engine.Load(scene[3]);
         Run(1);
-        Assert.Equal("Mobile Ads initialized for app YOUR_ADMOB_APP_ID\nBanner ad YOUR_ADMOB_BANNER_UNIT_ID (SmartBanner, Bottom)\n", console.ToString());
+        SceneManager.LoadScene("Menu");
+        Assert.StartsWith("Mobile Ads initialized for app YOUR_ADMOB_APP_ID\nBanner ad YOUR_ADMOB_BANNER_UNIT_ID (SmartBanner, Bottom)\nBanner ad destroyed\n", console.ToString());
     }
 }

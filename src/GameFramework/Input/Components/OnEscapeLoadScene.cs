@@ -31,6 +31,11 @@ namespace GameFramework.Input.Components
             RequestReguladAD();
         }
 
+        void OnDestroy()
+        {
+            interstitial.Destroy();
+        }
+
         // Update is called once per frame
         void Update()
 		{

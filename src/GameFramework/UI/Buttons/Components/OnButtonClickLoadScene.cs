@@ -34,6 +34,10 @@ namespace GameFramework.UI.Buttons.Components
             MobileAds.Initialize(appID);
             RequestReguladAD();
         }
+        void OnDestroy()
+        {
+            interstitial.Destroy();
+        }
         /// <summary>
         /// Click the button and we load the scene.
         /// </summary>
