@@ -25,10 +25,10 @@ namespace GameFramework.Input.Components
         private void Awake()
         {
             // Initialization runs before the first ad request below, so keep it ahead of
-            // RequestReguladAD.
+            // RequestRegularAD.
             MobileAds.Initialize(appID); // https://developers.google.com/admob/unity/start
 
-            RequestReguladAD();
+            RequestRegularAD();
         }
 
         void OnDestroy()
@@ -50,7 +50,7 @@ namespace GameFramework.Input.Components
 		}
 
         ////////// [Admob]
-        void RequestReguladAD()
+        void RequestRegularAD()
         {
             // Only Awake builds and loads this ad, so every key press shows this same instance.
             interstitial = new InterstitialAd(regularAD);

@@ -32,7 +32,7 @@ namespace GameFramework.UI.Buttons.Components
         private void Awake()
         {
             MobileAds.Initialize(appID);
-            RequestReguladAD();
+            RequestRegularAD();
         }
         void OnDestroy()
         {
@@ -50,7 +50,7 @@ namespace GameFramework.UI.Buttons.Components
         /// Private and called only from Awake, so each component instance creates and preloads one
         /// interstitial.
         /// </summary>
-        private void RequestReguladAD()
+        private void RequestRegularAD()
         {
             interstitial = new InterstitialAd(regularAD);
             AdRequest request = new AdRequest.Builder().Build();
