@@ -18,7 +18,7 @@ public class Hole : MonoBehaviour
     {
         randMole = Random.Range(0, mole.Length);
 
-        GameObject gameObject = Instantiate(mole[randMole], transform.position, Quaternion.identity);
+        Instantiate(mole[randMole], transform.position, Quaternion.identity);
         // Reschedules itself, so each hole keeps spawning.
         Invoke("Spawn", Random.Range(intervalMin, intervalMax));
 
