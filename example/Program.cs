@@ -14,6 +14,8 @@ for (int frame = 1; frame <= 1200; frame++)
     if (frame % 90 == 0)
         Engine.Pressed.Add("Left");
     Engine.Frame(1f / 60);
+    if (frame % 90 == 0)
+        Log($"Attacking {scene[1].GetComponent<Animator>().GetBool("Attacking")}, saw playing {scene[1].GetComponent<AudioSource>().isPlaying}");
     foreach (var o in Engine.Objects.Except(seen))
         Log(o.name + " appears at " + o.transform.position);
     foreach (var o in seen.Except(Engine.Objects))
@@ -54,7 +56,6 @@ public partial class Program
         return new[] { hole, player, trigger, With<AdmobManagerTest>("Ads"), menu, back };
     }
 
-    // Tagged with its name, as Mole and Human are.
     static GameObject With<T>(string name) where T : Component, new()
     {
         var gameObject = new GameObject(name) { tag = name };

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI button and scene manager; the rest is in UnityEngine.cs.
+// Stand-in for Unity's UI button and scene manager.
 using System;
 
 namespace UnityEngine.UI

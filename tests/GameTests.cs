@@ -1,4 +1,3 @@
-// The jobs through the example's scene; the engine stand-in is static.
 using System;
 using System.Linq;
 using System.Reflection;
